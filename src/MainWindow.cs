@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -9,7 +10,7 @@ public sealed partial class SuppressedTabControl : TabControl
 {
     private const int TCM_ADJUSTRECT = 0x1328;
 
-    private bool mouseSelecting;
+    private bool mouseSelecting = true;
 
     private bool showTabs = true;
 
@@ -47,6 +48,25 @@ public sealed partial class SuppressedTabControl : TabControl
             this.Selecting -= new TabControlCancelEventHandler(OnSelecting);
         }
         base.Dispose(@as);
+    }
+
+    public bool ShowTabs
+    {
+        get
+        {
+            return this.showTabs;
+        }
+        set
+        {
+            this.showTabs = value;
+            this.RecreateHandle();
+        }
+    }
+
+    private void OnSelecting(object @as, TabControlCancelEventArgs by)
+    {
+        by.Cancel = !this.ShowTabs && !this.mouseSelecting;
+        this.mouseSelecting = true;
     }
 }
 internal sealed partial class XmlSectionReader
@@ -90,6 +110,58 @@ internal sealed partial class XmlSectionReader
         this.fileName = @as;
         this.autoSave = @do;
         this.Load();
+    }
+
+    private void SetLastError(string @as)
+    {
+        this.lastError = @as;
+    }
+
+    public string GetLastError()
+    {
+        return this.lastError;
+    }
+
+    public XmlNode GetSectionNode()
+    {
+        return this.sectionNode;
+    }
+
+    private void Load()
+    {
+        this.document = new XmlDocument();
+        try
+        {
+            this.document.Load(this.fileName);
+        }
+        catch (Exception @as)
+        {
+            this.SetLastError(@as.Message);
+            this.document = new XmlDocument();
+            this.document.AppendChild(this.document.CreateElement(StringTable.Get(1263703405)));
+        }
+        this.rootElement = this.document.DocumentElement;
+        foreach (XmlNode by in this.rootElement.ChildNodes)
+        {
+            if ((this.ignoreCase ? by.Name.ToLower() : by.Name) == this.sectionName)
+            {
+                this.sectionNode = by;
+            }
+        }
+        if (this.sectionNode == null)
+        {
+            if (this.GetLastError().Length == 0)
+            {
+                this.SetLastError(string.Format(StringTable.Get(1263703406), this.sectionName, this.fileName));
+            }
+            this.sectionNode = this.rootElement.AppendChild(this.document.CreateElement(this.sectionName));
+            this.modified = true;
+            if (this.autoSave)
+            {
+                this.document.Save(this.fileName);
+            }
+        }
+        this.currentNode = this.sectionNode.FirstChild;
     }
 }
 internal sealed partial class SettingsForm : Form
@@ -250,6 +322,39 @@ internal sealed partial class SettingsForm : Form
         }
         base.Dispose(@as);
     }
+
+    private DatabaseManager Database
+    {
+        set
+        {
+            this.database = value;
+            this.bindingSource1.DataSource = value.GetSettingsTable();
+        }
+    }
+
+    private void InitializeComponent()
+    {
+        this.components = new System.ComponentModel.Container();
+        this.bindingSource1 = new BindingSource(this.components);
+        this.tabControl1 = new SuppressedTabControl();
+        this.tabPage1 = new TabPage();
+        this.dataGridView1 = new DataGridView();
+        this.dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
+        this.dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
+        this.dataGridViewTextBoxColumn1.DataPropertyName = StringTable.Get(1263703403);
+        this.dataGridViewTextBoxColumn1.HeaderText = StringTable.Get(1263703403);
+        this.dataGridViewTextBoxColumn2.DataPropertyName = StringTable.Get(1263703404);
+        this.dataGridViewTextBoxColumn2.HeaderText = StringTable.Get(1263703404);
+        this.dataGridView1.AutoGenerateColumns = false;
+        this.dataGridView1.Columns.AddRange(this.dataGridViewTextBoxColumn1, this.dataGridViewTextBoxColumn2);
+        this.dataGridView1.DataSource = this.bindingSource1;
+        this.dataGridView1.Dock = DockStyle.Fill;
+        this.tabPage1.Controls.Add(this.dataGridView1);
+        this.tabControl1.TabPages.Add(this.tabPage1);
+        this.tabControl1.Dock = DockStyle.Fill;
+        this.Controls.Add(this.tabControl1);
+        this.Text = StringTable.Get(1263700300);
+    }
 }
 internal sealed class ServerConfig
 {
@@ -282,6 +387,9 @@ internal sealed class ServerConfig
     private string displayName;
 
     private bool enabled;
+}
+internal sealed class ConnectionSettings
+{
 }
 internal sealed partial class DatabaseManager
 {
@@ -348,5 +456,58 @@ internal sealed partial class DatabaseManager
         this.SetMessages(new List<string>());
         this.LoadSettings();
         this.CleanUpLogs(this.GetLogDirectory());
+    }
+
+    private void SetLog(LogFile @as)
+    {
+        this.log = @as;
+    }
+
+    public LogFile GetLog()
+    {
+        return this.log;
+    }
+
+    private void SetMessages(List<string> @as)
+    {
+        this.messages = @as;
+    }
+
+    public DataTable GetSettingsTable()
+    {
+        return this.settingsTable;
+    }
+
+    private string GetLogDirectory()
+    {
+        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.Get(1263703400));
+    }
+
+    private void LoadSettings()
+    {
+        this.settingsTable = new DataTable();
+        this.settingsTable.Columns.Add(StringTable.Get(1263703403));
+        this.settingsTable.Columns.Add(StringTable.Get(1263703404));
+        XmlSectionReader by = new XmlSectionReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, this.configFileName), null, true, false);
+        if (by.GetLastError().Length > 0)
+        {
+            this.GetLog().Write(by.GetLastError());
+            return;
+        }
+        foreach (XmlNode cb in by.GetSectionNode().ChildNodes)
+        {
+            this.settingsTable.Rows.Add(cb.Name, cb.InnerText);
+        }
+    }
+
+    private void CleanUpLogs(string @as)
+    {
+        foreach (string by in Directory.GetFiles(@as, StringTable.Get(1263703402)))
+        {
+            if (File.GetLastWriteTime(by) < DateTime.Now.AddDays(-30))
+            {
+                File.Delete(by);
+            }
+        }
     }
 }
