@@ -448,11 +448,7 @@ internal sealed partial class DatabaseManager
     public DatabaseManager()
     {
         this.SetLog(new LogFile(this.GetLogDirectory()));
-        LogFile by = this.GetLog();
-        string cb = StringTable.Get(1263700334);
-        string @do = StringTable.Get(1263700300);
-        DateTime @as = DateTime.Now;
-        by.Write(string.Format(cb, @do, @as.ToString()).ToUpper());
+        this.GetLog().Write(string.Format(StringTable.Get(1263700334), StringTable.Get(1263700300), DateTime.Now.ToString()).ToUpper());
         this.SetMessages(new List<string>());
         this.LoadSettings();
         this.CleanUpLogs(this.GetLogDirectory());
