@@ -13,28 +13,28 @@ sealed partial class LogFile
 
     private int lineCount;
 
-    public LogFile(string @as)
+    public LogFile(string directory)
     {
-        this.SetDirectory(@as);
+        this.SetDirectory(directory);
         this.SetBuffer(new StringBuilder());
         this.SetFilePath(this.CreateFilePath());
         this.WriteHeader(string.Format(StringTable.Get(1263703347), this.GetFilePath(), this.GetStartTime().ToString()));
     }
 
-    private void SetDirectory(string @as)
+    private void SetDirectory(string directory)
     {
-        this.directory = @as;
-        Directory.CreateDirectory(@as);
+        this.directory = directory;
+        Directory.CreateDirectory(directory);
     }
 
-    private void SetBuffer(StringBuilder @as)
+    private void SetBuffer(StringBuilder buffer)
     {
-        this.buffer = @as;
+        this.buffer = buffer;
     }
 
-    private void SetFilePath(string @as)
+    private void SetFilePath(string filePath)
     {
-        this.filePath = @as;
+        this.filePath = filePath;
     }
 
     public string GetFilePath()
@@ -52,15 +52,15 @@ sealed partial class LogFile
         return Path.Combine(this.directory, this.GetStartTime().ToString(StringTable.Get(1263703401)));
     }
 
-    private void WriteHeader(string @as)
+    private void WriteHeader(string header)
     {
         File.WriteAllText(this.GetFilePath(), string.Empty);
-        this.Write(@as);
+        this.Write(header);
     }
 
-    public void Write(string @as)
+    public void Write(string line)
     {
-        this.buffer.AppendLine(@as);
+        this.buffer.AppendLine(line);
         File.AppendAllText(this.GetFilePath(), this.buffer.ToString());
         this.buffer.Clear();
     }

@@ -19,35 +19,35 @@ public sealed partial class SuppressedTabControl : TabControl
         this.Selecting += new TabControlCancelEventHandler(OnSelecting);
     }
 
-    protected override bool ProcessCmdKey(ref Message @as, Keys by)
+    protected override bool ProcessCmdKey(ref Message message, Keys keyData)
     {
         this.mouseSelecting = false;
-        return base.ProcessCmdKey(ref @as, by);
+        return base.ProcessCmdKey(ref message, keyData);
     }
 
-    protected override void WndProc(ref Message @as)
+    protected override void WndProc(ref Message message)
     {
         try
         {
-            if (!ShowTabs && @as.Msg == TCM_ADJUSTRECT && !base.DesignMode)
+            if (!ShowTabs && message.Msg == TCM_ADJUSTRECT && !base.DesignMode)
             {
-                @as.Result = (IntPtr)1;
+                message.Result = (IntPtr)1;
                 return;
             }
-            base.WndProc(ref @as);
+            base.WndProc(ref message);
         }
         catch
         {
         }
     }
 
-    protected override void Dispose(bool @as)
+    protected override void Dispose(bool disposing)
     {
-        if (@as)
+        if (disposing)
         {
             this.Selecting -= new TabControlCancelEventHandler(OnSelecting);
         }
-        base.Dispose(@as);
+        base.Dispose(disposing);
     }
 
     public bool ShowTabs
@@ -63,9 +63,9 @@ public sealed partial class SuppressedTabControl : TabControl
         }
     }
 
-    private void OnSelecting(object @as, TabControlCancelEventArgs by)
+    private void OnSelecting(object sender, TabControlCancelEventArgs e)
     {
-        by.Cancel = !this.ShowTabs && !this.mouseSelecting;
+        e.Cancel = !this.ShowTabs && !this.mouseSelecting;
         this.mouseSelecting = true;
     }
 }
@@ -91,30 +91,30 @@ internal sealed partial class XmlSectionReader
 
     private string lastError;
 
-    public XmlSectionReader(string @as, string by, bool cb, bool @do)
+    public XmlSectionReader(string fileName, string sectionName, bool ignoreCase, bool autoSave)
     {
-        if (string.IsNullOrEmpty(by))
+        if (string.IsNullOrEmpty(sectionName))
         {
             this.sectionName = StringTable.Get(1263700379);
         }
         else
         {
-            this.sectionName = by;
+            this.sectionName = sectionName;
         }
-        this.ignoreCase = cb;
+        this.ignoreCase = ignoreCase;
         if (this.ignoreCase)
         {
             this.sectionName = this.sectionName.ToLower();
         }
         this.SetLastError(string.Empty);
-        this.fileName = @as;
-        this.autoSave = @do;
+        this.fileName = fileName;
+        this.autoSave = autoSave;
         this.Load();
     }
 
-    private void SetLastError(string @as)
+    private void SetLastError(string lastError)
     {
-        this.lastError = @as;
+        this.lastError = lastError;
     }
 
     public string GetLastError()
@@ -134,18 +134,18 @@ internal sealed partial class XmlSectionReader
         {
             this.document.Load(this.fileName);
         }
-        catch (Exception @as)
+        catch (Exception exception)
         {
-            this.SetLastError(@as.Message);
+            this.SetLastError(exception.Message);
             this.document = new XmlDocument();
             this.document.AppendChild(this.document.CreateElement(StringTable.Get(1263703405)));
         }
         this.rootElement = this.document.DocumentElement;
-        foreach (XmlNode by in this.rootElement.ChildNodes)
+        foreach (XmlNode node in this.rootElement.ChildNodes)
         {
-            if ((this.ignoreCase ? by.Name.ToLower() : by.Name) == this.sectionName)
+            if ((this.ignoreCase ? node.Name.ToLower() : node.Name) == this.sectionName)
             {
-                this.sectionNode = by;
+                this.sectionNode = node;
             }
         }
         if (this.sectionNode == null)
@@ -314,13 +314,13 @@ internal sealed partial class SettingsForm : Form
         this.Database = new DatabaseManager();
     }
 
-    protected override void Dispose(bool @as)
+    protected override void Dispose(bool disposing)
     {
-        if (@as && this.components != null)
+        if (disposing && this.components != null)
         {
             this.components.Dispose();
         }
-        base.Dispose(@as);
+        base.Dispose(disposing);
     }
 
     private DatabaseManager Database
@@ -454,9 +454,9 @@ internal sealed partial class DatabaseManager
         this.CleanUpLogs(this.GetLogDirectory());
     }
 
-    private void SetLog(LogFile @as)
+    private void SetLog(LogFile log)
     {
-        this.log = @as;
+        this.log = log;
     }
 
     public LogFile GetLog()
@@ -464,9 +464,9 @@ internal sealed partial class DatabaseManager
         return this.log;
     }
 
-    private void SetMessages(List<string> @as)
+    private void SetMessages(List<string> messages)
     {
-        this.messages = @as;
+        this.messages = messages;
     }
 
     public DataTable GetSettingsTable()
@@ -484,25 +484,25 @@ internal sealed partial class DatabaseManager
         this.settingsTable = new DataTable();
         this.settingsTable.Columns.Add(StringTable.Get(1263703403));
         this.settingsTable.Columns.Add(StringTable.Get(1263703404));
-        XmlSectionReader by = new XmlSectionReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, this.configFileName), null, true, false);
-        if (by.GetLastError().Length > 0)
+        XmlSectionReader reader = new XmlSectionReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, this.configFileName), null, true, false);
+        if (reader.GetLastError().Length > 0)
         {
-            this.GetLog().Write(by.GetLastError());
+            this.GetLog().Write(reader.GetLastError());
             return;
         }
-        foreach (XmlNode cb in by.GetSectionNode().ChildNodes)
+        foreach (XmlNode node in reader.GetSectionNode().ChildNodes)
         {
-            this.settingsTable.Rows.Add(cb.Name, cb.InnerText);
+            this.settingsTable.Rows.Add(node.Name, node.InnerText);
         }
     }
 
-    private void CleanUpLogs(string @as)
+    private void CleanUpLogs(string directory)
     {
-        foreach (string by in Directory.GetFiles(@as, StringTable.Get(1263703402)))
+        foreach (string file in Directory.GetFiles(directory, StringTable.Get(1263703402)))
         {
-            if (File.GetLastWriteTime(by) < DateTime.Now.AddDays(-30))
+            if (File.GetLastWriteTime(file) < DateTime.Now.AddDays(-30))
             {
-                File.Delete(by);
+                File.Delete(file);
             }
         }
     }

@@ -18,8 +18,8 @@ internal static class StringTable
         { 1263703406, "Section {0} is missing in {1}" },
     };
 
-    public static string Get(int @as)
+    public static string Get(int id)
     {
-        return strings[@as];
+        return strings[id];
     }
 }
